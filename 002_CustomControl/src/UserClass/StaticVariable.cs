@@ -104,6 +104,75 @@ namespace CustomControl.UserClass
 
 
     /// <summary>
+    /// This multi-binding converter chooses a picture from two bound flags and a parameter key.
+    /// "Blower" takes [PorL, BlowerState]: PorL picks the _P or _L picture and BlowerState the
+    /// running _t one. "Rubber" takes [Conveyor, ConveyorPS]: Conveyor picks running (T) or
+    /// stopped (F), and ConveyorPS true picks the M pair.
+    /// </summary>
+    [ValueConversion(typeof(bool), typeof(BitmapImage))]
+    public class BoolMultiConvertImage : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                if (parameter != null && values.Count() > 1)
+                {
+                    // A non-bool value (for example an unset binding) throws here, and the catch
+                    // then shows the empty picture.
+                    bool first = (bool)values[0]; bool second = (bool)values[1];
+                    switch (parameter.ToString())
+                    {
+                        case "Blower"://风机
+                            if (first)
+                            {
+                                if (second)
+                                    return  Resources.Blower_P_t.BitmapToBitmapSource();
+                                return  Resources.Blower_P.BitmapToBitmapSource();
+                            }
+                            else
+                            {
+                                if (second)
+                                    return  Resources.Blower_L_t.BitmapToBitmapSource();
+                                return  Resources.Blower_L.BitmapToBitmapSource();
+                            }
+                        case "Rubber"://胶带秤
+                            if (second)
+                            {
+                                if (first)
+                                    return  Resources.RubberScale_MT.BitmapToBitmapSource();
+                                return  Resources.RubberScale_MF.BitmapToBitmapSource();
+                            }
+                            else
+                            {
+                                if (first)
+                                    return  Resources.RubberScale_T.BitmapToBitmapSource();
+                                return  Resources.RubberScale_F.BitmapToBitmapSource();
+                            }
+                    }
+                }
+                // An unknown parameter or fewer than two values shows the empty picture.
+                if (Application.Current.TryFindResource("EmptyImage") != null)
+                    return (BitmapImage)Application.Current.TryFindResource("EmptyImage");
+                else
+                    return  Resources.Empty.BitmapToBitmapSource();
+            }
+            catch
+            {
+                if (Application.Current.TryFindResource("EmptyImage") != null)
+                    return (BitmapImage)Application.Current.TryFindResource("EmptyImage");
+                else
+                    return  Resources.Empty.BitmapToBitmapSource();
+            }
+        }
+
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
     /// This converter maps one bool to an on/off picture chosen by the parameter key. Keys are
     /// matched case-sensitively.
     /// </summary>
@@ -302,6 +371,16 @@ namespace CustomControl.UserClass
                             {
                                 return  Resources.R_off.BitmapToBitmapSource();
                             }
+                        // ccMQTTLight's lamp: green when true and red when false.
+                        case "LightMQTT":
+                            if (bValue)
+                            {
+                                return  Resources.G_on.BitmapToBitmapSource();
+                            }
+                            else
+                            {
+                                return  Resources.R_on.BitmapToBitmapSource();
+                            }
                         case "RubberConveyor":
                             if (bValue)
                             {
@@ -363,6 +442,50 @@ namespace CustomControl.UserClass
                     return (BitmapImage)Application.Current.TryFindResource("EmptyImage");
                 else
                     return  Resources.Empty.BitmapToBitmapSource();
+            }
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// This converter places ccPLScale's arrows from PORL. The rectangles are in the 100 x 200
+    /// drawing of ccPLScale's default template: with PORL true (P) each arrow stands under the
+    /// middle of its tank, with false (L) at the tank's left outlet. An unknown parameter or a
+    /// non-bool value gives Rect.Empty.
+    /// </summary>
+    [ValueConversion(typeof(bool), typeof(Rect))]
+    public class BoolConvertRect : IValueConverter
+    {
+        object IValueConverter.Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                bool bValue = (bool)value;
+                if (parameter != null)
+                {
+                    switch (parameter.ToString())
+                    {
+                        case "PLTMB"://到中间斗的箭头
+                            if (bValue)
+                                return new Rect(40, 90, 20, 20);
+                            else
+                                return new Rect(10, 90, 20, 20);
+                        case "PLTM"://到密炼机的箭头
+                            if (bValue)
+                                return new Rect(40, 180, 20, 20);
+                            else
+                                return new Rect(10, 180, 20, 20);
+                    }
+                }
+                return Rect.Empty;
+            }
+            catch
+            {
+                return Rect.Empty;
             }
         }
 
