@@ -59,23 +59,25 @@ namespace CustomControl
         {
             base.OnApplyTemplate();
 
-            // A missing part makes GetTemplateChild return null and SetBinding throw. A part of
-            // another type fails the cast. Either error is swallowed here, and that part and every
-            // later one stay unbound.
+            // A part that is missing or is not an ImageDrawing is skipped, and the other parts are
+            // still bound.
             try
             {
                 //_PART_Hopper
-                pHopper = (ImageDrawing)GetTemplateChild("PART_Hopper");
+                pHopper = GetTemplateChild("PART_Hopper") as ImageDrawing;
                 // Source = this binds to this control's own property, not to the DataContext.
-                BindingOperations.SetBinding(pHopper, ImageDrawing.ImageSourceProperty, new Binding("AbsorbState") { Source = this});
+                if (pHopper != null)
+                    BindingOperations.SetBinding(pHopper, ImageDrawing.ImageSourceProperty, new Binding("AbsorbState") { Source = this});
 
                 //_PART_HighLevel
-                pHighLevel = (ImageDrawing)GetTemplateChild("PART_HighLevel");
-                BindingOperations.SetBinding(pHighLevel, ImageDrawing.ImageSourceProperty, new Binding("HighLevel") { Source = this});
+                pHighLevel = GetTemplateChild("PART_HighLevel") as ImageDrawing;
+                if (pHighLevel != null)
+                    BindingOperations.SetBinding(pHighLevel, ImageDrawing.ImageSourceProperty, new Binding("HighLevel") { Source = this});
 
                 //_PART_LowLevel
-                pLowLevel = (ImageDrawing)GetTemplateChild("PART_LowLevel");
-                BindingOperations.SetBinding(pLowLevel, ImageDrawing.ImageSourceProperty, new Binding("LowLevel") { Source = this});
+                pLowLevel = GetTemplateChild("PART_LowLevel") as ImageDrawing;
+                if (pLowLevel != null)
+                    BindingOperations.SetBinding(pLowLevel, ImageDrawing.ImageSourceProperty, new Binding("LowLevel") { Source = this});
             }
             catch { }
         }

@@ -68,18 +68,20 @@ namespace CustomControl
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            // If a part is missing or is not an ImageDrawing, the cast or binding throws and the
-            // empty catch swallows it, so any parts after the failing one are left unbound without
-            // an error.
+            // A part that is missing or is not an ImageDrawing is skipped, and the other parts are
+            // still bound.
             try {
-                this.btnSuction = (ImageDrawing)base.GetTemplateChild("PART_Suction");
+                this.btnSuction = base.GetTemplateChild("PART_Suction") as ImageDrawing;
                 // The binding uses this control as its source, so the drawing follows SuctionState
                 // without depending on the template's DataContext.
-                BindingOperations.SetBinding(this.btnSuction, ImageDrawing.ImageSourceProperty, new Binding("SuctionState") { Source = this });
-                this.btnCoolPump = (ImageDrawing)base.GetTemplateChild("PART_CoolPump");
-                BindingOperations.SetBinding(this.btnCoolPump, ImageDrawing.ImageSourceProperty, new Binding("CoolPump") { Source = this });
-                this.pPause = (ImageDrawing)base.GetTemplateChild("PART_Pause");
-                BindingOperations.SetBinding(pPause, ImageDrawing.ImageSourceProperty, new Binding("Pause") { Source = this });
+                if (this.btnSuction != null)
+                    BindingOperations.SetBinding(this.btnSuction, ImageDrawing.ImageSourceProperty, new Binding("SuctionState") { Source = this });
+                this.btnCoolPump = base.GetTemplateChild("PART_CoolPump") as ImageDrawing;
+                if (this.btnCoolPump != null)
+                    BindingOperations.SetBinding(this.btnCoolPump, ImageDrawing.ImageSourceProperty, new Binding("CoolPump") { Source = this });
+                this.pPause = base.GetTemplateChild("PART_Pause") as ImageDrawing;
+                if (pPause != null)
+                    BindingOperations.SetBinding(pPause, ImageDrawing.ImageSourceProperty, new Binding("Pause") { Source = this });
             } catch {
             }
         }
